@@ -6,7 +6,7 @@ using Xunit;
 using static jiaoxiaotiku.Common.QuestionType;
 using static jiaoxiaotiku.EvneRexService;
 
-public class Jobs
+public class EvneRexServiceTests
 {
     static string Ids(DataSet set) => string.Join(",", set.Tables[0].Rows.Cast<DataRow>().Select(r => r["ID"]));
     [Fact] public void SignIn() => Assert.Equal((1, 2, 1), (Login("zhang", "123456").UserID, Login("zhang", "x").ErrorNo, Login("li", "x").ErrorNo));
